@@ -31,12 +31,10 @@ public class camScript : MonoBehaviour {
 
         if (GO)
         {
-            // The bounds use the position from before this frame's move, so they trail by one
-            // step.
+            transform.Translate(new Vector3(0, ballScript.camSpeed, 0));
+
             CamHigh = transform.position.y + 15f;
             CamLow = transform.position.y - 15f;
-
-            transform.Translate(new Vector3(0, ballScript.camSpeed, 0));
         }
 
         else

@@ -96,10 +96,8 @@ public class spawnClouds : MonoBehaviour {
 				spawnObjectClone = Instantiate(spawnObject, position, spawnObject.transform.rotation) as GameObject;
 				spawnObjectClone.transform.localScale = new Vector3(gjer3, lart3, 0.3f);
 				
-				// minTime is still zero here because ChangeTime has not run yet, so the first
-				// spawnTime is drawn from Random.Range(0, 0), which is 0.
+				ChangeTime();
 				SetRandomTime();	
-				// time is set to minTime, which is still 0 at this point.
 				time = minTime;
 			}
 			if(Screen.orientation == ScreenOrientation.PortraitUpsideDown){
@@ -115,6 +113,7 @@ public class spawnClouds : MonoBehaviour {
 				spawnObjectClone = Instantiate(spawnObject, position, spawnObject.transform.rotation) as GameObject;
 				spawnObjectClone.transform.localScale = new Vector3(gjer3, lart3, 0.3f);
 				
+				ChangeTime();
 				SetRandomTime();	
 				time = minTime;
 			}
@@ -131,8 +130,7 @@ public class spawnClouds : MonoBehaviour {
 				spawnObjectClone = Instantiate(spawnObject, position, spawnObject.transform.rotation) as GameObject;
 				spawnObjectClone.transform.localScale = new Vector3(gjer3L, lart3L, 0.3f);
 
-				// As in portrait, minTimeLand and maxTimeLand are still 0 here, so the first
-				// landscape interval is 0.
+				ChangeTimeLand();
 				SetRandomTimeLand();
 				timeLand = minTimeLand;
 			}
@@ -149,6 +147,7 @@ public class spawnClouds : MonoBehaviour {
 				spawnObjectClone = Instantiate(spawnObject, position, spawnObject.transform.rotation) as GameObject;
 				spawnObjectClone.transform.localScale = new Vector3(gjer3L, lart3L, 0.3f);
 
+				ChangeTimeLand();
 				SetRandomTimeLand();
 				timeLand = minTimeLand;
 			}
@@ -162,9 +161,8 @@ public class spawnClouds : MonoBehaviour {
 			// camScript.CamLow.
 			if(ballScript.GameOver == true && -l <= camScript.CamLow){
 				if(Screen.orientation == ScreenOrientation.Portrait){
-					// ChangeTime sets the interval bounds every frame. This is why the first spawn
-					// in Start used zero bounds, while later intervals fall between 0.5 and 3
-					// seconds.
+					// ChangeTime sets the interval bounds every frame; intervals fall between 0.5
+					// and 3 seconds.
 					ChangeTime();
 					
 					time += Time.deltaTime;
@@ -246,17 +244,14 @@ public class spawnClouds : MonoBehaviour {
 			// roterende tre
 		case 3:
 			spawnObjectClone.transform.localScale = new Vector3(gjer1, lart1, 0.3f);
-			// With int arguments Random.Range returns -12 to 11 degrees, so the tilt is not
-			// symmetric.
-			spawnObjectClone.transform.Rotate(Vector3.forward * Random.Range(-12,12));
+			spawnObjectClone.transform.Rotate(Vector3.forward * Random.Range(-12f,12f));
 			SpriteRenderer sr2 = spawnObjectClone.GetComponentInChildren<SpriteRenderer>();
 			sr2.sprite = spriteRotate;
 			break;
 			// roterende skjære
 		case 4:
 			spawnObjectClone.transform.localScale = new Vector3(gjer2, lart2, 0.3f);
-			// The int overload gives -15 to 14 degrees.
-			spawnObjectClone.transform.Rotate(Vector3.forward * Random.Range(-15,15));
+			spawnObjectClone.transform.Rotate(Vector3.forward * Random.Range(-15f,15f));
 			SpriteRenderer sr3 = spawnObjectClone.GetComponentInChildren<SpriteRenderer>();
 			sr3.sprite = spriteRotate;
 			break;
@@ -356,14 +351,14 @@ public class spawnClouds : MonoBehaviour {
 			// roterende tre
 		case 3:
 			spawnObjectClone.transform.localScale = new Vector3(gjer1L, lart1L, 0.3f);
-			spawnObjectClone.transform.Rotate(Vector3.forward * Random.Range(-12,12));
+			spawnObjectClone.transform.Rotate(Vector3.forward * Random.Range(-12f,12f));
 			SpriteRenderer sr2 = spawnObjectClone.GetComponentInChildren<SpriteRenderer>();
 			sr2.sprite = spriteRotate;
 			break;
 			// roterende skjære
 		case 4:
 			spawnObjectClone.transform.localScale = new Vector3(gjer2L, lart2L, 0.3f);
-			spawnObjectClone.transform.Rotate(Vector3.forward * Random.Range(-15,15));
+			spawnObjectClone.transform.Rotate(Vector3.forward * Random.Range(-15f,15f));
 			SpriteRenderer sr3 = spawnObjectClone.GetComponentInChildren<SpriteRenderer>();
 			sr3.sprite = spriteRotate;
 			break;
