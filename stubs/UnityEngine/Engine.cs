@@ -16,7 +16,7 @@ namespace UnityEngine {
 		internal static bool back, backPressed;
 		internal static Vector2? tap, tapPressed;
 		internal static List<(GameObject obj, float at)> doomed = new List<(GameObject, float)>();
-		static List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
+		static List<(IEnumerator routine, float at)> routines = new List<(IEnumerator, float)>();
 
 		public static void PressBack() { backPressed = true; }
 		public static void Tap(float x, float y) { tapPressed = new Vector2(x, y); }
@@ -43,7 +43,7 @@ namespace UnityEngine {
 			behaviours.ForEach(b => Call(b, "Update"));
 			foreach (var r in routines.Where(r => r.at <= Time.time).ToList()) {
 				routines.Remove(r);
-				Resume(r.owner, r.routine);
+				Resume(r.routine);
 			}
 			behaviours.ForEach(b => Call(b, "OnGUI"));
 			foreach (Rigidbody2D body in objects.Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null && !b.isKinematic)) {
@@ -68,9 +68,9 @@ namespace UnityEngine {
 			}
 		}
 
-		internal static void Resume(MonoBehaviour owner, IEnumerator routine) {
+		internal static void Resume(IEnumerator routine) {
 			if (routine.MoveNext()) {
-				routines.Add((owner, routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+				routines.Add((routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
 			}
 		}
 	}

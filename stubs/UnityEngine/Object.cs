@@ -41,7 +41,7 @@ namespace UnityEngine {
 
 		// Runs the routine up to its first yield; the frame loop resumes it when its wait is over.
 		public void StartCoroutine(IEnumerator routine) {
-			Engine.Resume(this, routine);
+			Engine.Resume(routine);
 		}
 
 		public static void print(object message) {
