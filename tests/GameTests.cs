@@ -31,7 +31,7 @@ public class GameTests {
 	}
 
 	static T Spawn<T>(string spawn = "SpawnObject") {
-		while (Program.Find<T>() == null) {
+		for (int n = 0; n < 1000 && Program.Find<T>() == null; n++) {
 			Engine.Call(Program.Find<spawnClouds>(), spawn);
 		}
 		return Program.Find<T>();
