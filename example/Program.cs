@@ -131,7 +131,7 @@ public static class Program {
 		return platform.transform.rotation.eulerAngles.z != 0 ? "tilted" : "plain";
 	}
 
-	// One line: the scene, the panels shown, the volume, the skybox, the banner, the camera and the platforms by kind.
+	// One line: the scene, the panels shown, the volume, the skybox, the banner, the camera, the platforms by kind and where the falling ones are.
 	public static string State() {
 		menuScript menu = Find<menuScript>();
 		GameObject[] panels = { menu.menuPanel, menu.aboutPanel, menu.resetMSG, menu.vOn, menu.vOff };
@@ -143,10 +143,11 @@ public static class Program {
 		if (cam == null) {
 			return state;
 		}
-		List<string> kinds = Engine.objects.Where(o => o.GetComponent<SpriteRenderer>() != null).Select(Kind).ToList();
+		List<GameObject> platforms = Engine.objects.Where(o => o.GetComponent<SpriteRenderer>() != null).ToList();
 		string[] names = { "plain", "tilted", "falling", "moving right", "moving left" };
 		return state + string.Format(CultureInfo.InvariantCulture, " | camera y {0:0.00} low {1:0.00} high {2:0.00} run {3}",
 				cam.transform.position.y, camScript.CamLow, camScript.CamHigh, ballScript.GameOver ? "on" : "over")
-			+ " | platforms " + string.Join(", ", names.Select(k => k + " " + kinds.Count(n => n == k)));
+			+ " | platforms " + string.Join(", ", names.Select(k => k + " " + platforms.Count(p => Kind(p) == k)))
+			+ string.Concat(platforms.Where(p => Kind(p) == "falling").Select(p => string.Format(CultureInfo.InvariantCulture, " | falling at y {0:0.00}", p.transform.position.y)));
 	}
 }
