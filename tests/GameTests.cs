@@ -30,9 +30,9 @@ public class GameTests {
 		return Program.Do("play");
 	}
 
-	static T Spawn<T>(string spawn = "SpawnObject") {
+	static T Spawn<T>() {
 		for (int n = 0; n < 1000 && Program.Find<T>() == null; n++) {
-			Engine.Call(Program.Find<spawnClouds>(), spawn);
+			Engine.Call(Program.Find<spawnClouds>(), "SpawnObject");
 		}
 		return Program.Find<T>();
 	}
@@ -194,7 +194,7 @@ public class GameTests {
 			Assert.True(size.x == w1 && size.y == h1 || size.x == w2 && size.y == h2);
 			Assert.Equal(sprites[Program.Kind(platform)], platform.GetComponent<SpriteRenderer>().sprite?.name);
 		}
-		Assert.Equal(sprites.Keys, made.Select(Program.Kind).Distinct().OrderBy(k => Array.IndexOf(sprites.Keys.ToArray(), k)));
+		Assert.Equal(sprites.Count, made.Select(Program.Kind).Distinct().Count());
 		foreach (var (width, most) in new[] { (w1, 12f), (w2, 15f) }) {
 			List<float> tilts = made.Where(p => p.transform.localScale.x == width && Program.Kind(p) == "tilted").Select(p => p.transform.rotation.eulerAngles.z).ToList();
 			Assert.InRange(tilts.Min(), -most, 0.99f - most);
