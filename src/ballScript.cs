@@ -10,7 +10,7 @@ public class ballScript : MonoBehaviour {
 	public static bool GameOver;
 	public static float camSpeed = -0.05f;
 	public static float length = 50f;
-	public static bool O;
+	public static bool bannerRequested;
 
 	// Use this for initialization
 	void Start () {

@@ -59,7 +59,7 @@ public class menuScript : MonoBehaviour {
         if(Input.GetKeyDown(KeyCode.Escape)) {
             sceneName = SceneManager.GetActiveScene().name;
             if(sceneName == "mainScene") {
-                ballScript.O = true;
+                ballScript.bannerRequested = true;
                 bannerView.Show();
                 SceneManager.LoadScene("mainMenu");
             }
@@ -77,12 +77,12 @@ public class menuScript : MonoBehaviour {
         GUI.backgroundColor = Color.clear;
         Rect button = new Rect(btnX, btnY, btnW, btnH);
         if (GUI.Button(button, " ")) {
-            once = ballScript.O;
+            once = ballScript.bannerRequested;
               if(once == false){
                 RequestBanner();
                 bannerView.Show();
-                ballScript.O = true;
-                print(ballScript.O);
+                ballScript.bannerRequested = true;
+                print(ballScript.bannerRequested);
             }
         }
 

@@ -12,7 +12,7 @@ public class GameTests {
 
 	public GameTests() {
 		Application.quit = false;
-		ballScript.O = false;
+		ballScript.bannerRequested = false;
 		ballScript.length = 50;
 		menuScript.bannerView = null;
 		spawnClouds.spawnCloudOnOff = false;
@@ -57,7 +57,7 @@ public class GameTests {
 	[Fact]
 	public void FirstTapRequestsAndShowsTheBannerOnce() {
 		Assert.EndsWith("banner unexpected_platform Bottom shown", Program.Do("tap"));
-		Assert.True(ballScript.O);
+		Assert.True(ballScript.bannerRequested);
 		object banner = menuScript.bannerView;
 		Program.Do("tap");
 		Assert.Same(banner, menuScript.bannerView);
