@@ -146,7 +146,7 @@ public static class Program {
 		List<GameObject> platforms = Engine.objects.Where(o => o.GetComponent<SpriteRenderer>() != null).ToList();
 		string[] names = { "plain", "tilted", "falling", "moving right", "moving left" };
 		return state + string.Format(CultureInfo.InvariantCulture, " | camera y {0:0.00} low {1:0.00} high {2:0.00} run {3}",
-				cam.transform.position.y, camScript.CamLow, camScript.CamHigh, ballScript.GameOver ? "on" : "over")
+				cam.transform.position.y, camScript.CamLow, camScript.CamHigh, ballScript.GameOn ? "on" : "over")
 			+ " | platforms " + string.Join(", ", names.Select(k => k + " " + platforms.Count(p => Kind(p) == k)))
 			+ string.Concat(platforms.Where(p => Kind(p) == "falling").Select(p => string.Format(CultureInfo.InvariantCulture, " | falling at y {0:0.00}", p.transform.position.y)));
 	}

@@ -7,21 +7,21 @@ using UnityEngine;
 public class ballScript : MonoBehaviour {
 
 	// True while the run is on: the camera falls and spawnClouds spawns.
-	public static bool GameOver;
+	public static bool GameOn;
 	public static float camSpeed = -0.05f;
 	public static float length = 50f;
 	public static bool bannerRequested;
 
 	// Use this for initialization
 	void Start () {
-		GameOver = true;
+		GameOn = true;
 	}
 
 	// Update is called once per frame
 	void Update () {
 		// The view has fallen past the ball, so the run is over.
 		if(transform.position.y > camScript.CamHigh){
-			GameOver = false;
+			GameOn = false;
 		}
 	}
 }

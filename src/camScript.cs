@@ -27,7 +27,7 @@ public class camScript : MonoBehaviour {
 
 	void Update () 
     {
-        GO = ballScript.GameOver;
+        GO = ballScript.GameOn;
 
         if (GO)
         {

@@ -157,9 +157,9 @@ public class spawnClouds : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(spawnCloudOnOff == true){
-			// Spawning runs only while ballScript.GameOver is true and -l is at or above
+			// Spawning runs only while ballScript.GameOn is true and -l is at or above
 			// camScript.CamLow.
-			if(ballScript.GameOver == true && -l <= camScript.CamLow){
+			if(ballScript.GameOn == true && -l <= camScript.CamLow){
 				if(Screen.orientation == ScreenOrientation.Portrait){
 					// ChangeTime sets the interval bounds every frame; intervals fall between 0.5
 					// and 3 seconds.
