@@ -157,7 +157,7 @@ public class spawnClouds : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(spawnCloudOnOff == true){
-			// Spawning runs only while ballScript.GameOn is true and -l is at or above
+			// Spawning runs only while ballScript.GameOn is true and -l is at or below
 			// camScript.CamLow.
 			if(ballScript.GameOn == true && -l <= camScript.CamLow){
 				if(Screen.orientation == ScreenOrientation.Portrait){
