@@ -122,7 +122,7 @@ public class spawnScript : MonoBehaviour {
 		
 		if(l < 40){
 			
-			// If CamW/4 is greater than -1, the minimum exceeds the maximum, so the left platform
+			// If -CamW/4 is greater than -1, the minimum exceeds the maximum, so the left platform
 			// needs a CamW of at least 4 to keep a valid range.
 			position = new Vector3(Random.Range(-CamW / 4, -1f), -20f, -0.5f);
 			spawnObjectClone = Instantiate(spawnObject, position, spawnObject.transform.rotation) as GameObject;
